@@ -96,7 +96,8 @@ public class LevelScene
 
     /// <summary>
     /// A car prefab: PlayerTrigger, RCC_CarControllerV3, a Rigidbody and a disabled spline
-    /// controller, with its flames, jump camera position and magnet as children.
+    /// controller whose end ends the ride (PlayerTrigger.removeWaypoint), with its flames, jump
+    /// camera position and magnet as children.
     /// </summary>
     public static GameObject CarPrefab(string name)
     {
@@ -108,8 +109,10 @@ public class LevelScene
         magnet.SetActive(false);
         car.AddComponent<Rigidbody>();
         car.AddComponent<RCC_CarControllerV3>();
-        car.AddComponent<SplineController>().enabled = false;
+        SplineController spline = car.AddComponent<SplineController>();
+        spline.enabled = false;
         PlayerTrigger trigger = car.AddComponent<PlayerTrigger>();
+        spline.OnEndReached.AddListener(trigger.removeWaypoint);
         trigger.CarFlames = flames;
         trigger.CamJumpPos = camJump;
         trigger.CarMagnet = magnet;

@@ -22,6 +22,15 @@ namespace UnityEngine.Events
         {
             foreach (UnityAction call in listeners.ToArray()) call();
         }
+
+        /// <summary>A copy whose listeners on engine objects call the objects that remap gives.</summary>
+        internal UnityEvent Copy(System.Func<object, object> remap)
+        {
+            UnityEvent copy = (UnityEvent)System.Activator.CreateInstance(GetType());
+            foreach (UnityAction call in listeners)
+                copy.listeners.Add(call.Target is Object ? (UnityAction)System.Delegate.CreateDelegate(typeof(UnityAction), remap(call.Target), call.Method) : call);
+            return copy;
+        }
     }
 
     public class UnityEvent<T0>
