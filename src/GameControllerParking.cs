@@ -309,6 +309,7 @@ public class GameControllerParking : MonoBehaviour {
 						buttonPause.SetActive(false);
 					}
 					
+					pnlLevelFail.SetActive(true);
 				}
 				
 		}
@@ -466,6 +467,9 @@ public class GameControllerParking : MonoBehaviour {
 		
 		public void RewardVideoNo()
 		{
+			gobjPanelRewardVideo.SetActive(false);
+			RewardAdDialogue.SetActive(false);
+			BoolLevelFailed = true;
 						
 		}
 		
