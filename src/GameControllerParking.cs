@@ -193,7 +193,7 @@ public class GameControllerParking : MonoBehaviour {
 				}
 		}
 		
-		if(ParkingController.VehicleDropBool)
+		if(ParkingController.VehicleDropBool || ParkingControllerAngled.VehicleDropBool)
 		{
 			if(RewindCounter == 0 || RewindCounter == 1)
 			{

@@ -99,11 +99,13 @@ public class ParkingTests
         Assert.Equal(parks, scene.Car.GetComponent<Rigidbody>().isKinematic);
     }
 
-    [Fact]
-    public void CrashFreezesTheCarAndTheSliderRewindsCarAndCamera()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void CrashFreezesTheCarAndTheSliderRewindsCarAndCamera(bool angled)
     {
         Host.Reset();
-        ParkingScene scene = ParkingScene.Build();
+        ParkingScene scene = ParkingScene.Build(angled);
         GameControllerParking gc = scene.Controller;
         Rigidbody body = scene.Car.GetComponent<Rigidbody>();
         scene.Cam.transform.position = new Vector3(0f, 2f, -5f);
@@ -139,7 +141,7 @@ public class ParkingTests
         Assert.Equal(RigidbodyConstraints.FreezeAll, body.constraints);
         Host.Seconds(0.2f);
         Assert.Equal(RigidbodyConstraints.None, body.constraints);
-        Assert.False(ParkingController.VehicleDropBool);
+        Assert.Equal(1f, Time.timeScale);
         Assert.Equal(Vector3.zero, scene.Car.transform.position);
     }
 
