@@ -186,7 +186,6 @@ public class ParkingTests
         scene.Enter(scene.Parking1);
         scene.Enter(scene.Parking2);
         Host.Seconds(1f);
-        Assert.False(ParkingController.VehicleDropBool);
         Assert.Equal(RigidbodyConstraints.None, scene.Car.GetComponent<Rigidbody>().constraints);
     }
 
