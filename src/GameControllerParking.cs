@@ -193,7 +193,7 @@ public class GameControllerParking : MonoBehaviour {
 				}
 		}
 		
-		if(ParkingController.VehicleDropBool)
+		if(ParkingController.VehicleDropBool || ParkingControllerAngled.VehicleDropBool)
 		{
 			if(RewindCounter == 0 || RewindCounter == 1)
 			{
@@ -309,6 +309,7 @@ public class GameControllerParking : MonoBehaviour {
 						buttonPause.SetActive(false);
 					}
 					
+					pnlLevelFail.SetActive(true);
 				}
 				
 		}
@@ -466,6 +467,9 @@ public class GameControllerParking : MonoBehaviour {
 		
 		public void RewardVideoNo()
 		{
+			gobjPanelRewardVideo.SetActive(false);
+			RewardAdDialogue.SetActive(false);
+			BoolLevelFailed = true;
 						
 		}
 		
