@@ -298,7 +298,7 @@ public class MenuTests
 
         for (int i = 0; i < 16; i++) garage.RightGarage();
         Assert.True(garage.Cars[14].activeSelf && !garage.Cars[13].activeSelf);
-        for (int i = 0; i < 16; i++) garage.LeftGarage();
+        for (int i = 0; i < 15; i++) garage.LeftGarage();
         garage.RightGarage();
         garage.RightGarage();
         for (int i = 0; i < 15; i++)
