@@ -1765,6 +1765,7 @@ public void Level22Clear()
 
 
         CheckLevelsMissionText();
+        CheckScore();
 
 
 

@@ -165,4 +165,18 @@ public class LevelCarTests
         Host.Seconds(0.2f);
         Assert.False(Coinscounter.magnetVal || scene.Car.GetComponent<PlayerTrigger>().CarMagnet.activeSelf);
     }
+
+    [Theory]
+    [InlineData(5f, "")]
+    [InlineData(9f, "8")]
+    [InlineData(15f, "10")]
+    [InlineData(30f, "16")]
+    [InlineData(51f, "22")]
+    public void TheScoreCountsFasterAtHigherSpeed(float velocity, string score)
+    {
+        LevelScene scene = Play(40);
+        scene.Car.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, velocity);
+        Host.Frames(50);
+        Assert.Equal(score, scene.Manager.ScoreText.text);
+    }
 }
