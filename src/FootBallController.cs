@@ -52,9 +52,9 @@ public class FootBallController : MonoBehaviour
         }
         else if (other.CompareTag("BallCollidDD"))
         {
-            Destroy(gameObject);
-            // Invoke is called after Destroy, and the callback is cancelled if the object is gone
-            // before two seconds pass.
+            Destroy(gameObject, 2.0f);
+            // As for BallCollid, the ball is destroyed at the same moment as the goal counts, so
+            // the Invoke runs before the ball is gone.
             Invoke("MissionCompleteLvl8", 2.0f);
         }
         else if (other.CompareTag("FiveBallCollid"))
