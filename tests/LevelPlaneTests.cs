@@ -77,9 +77,11 @@ public class LevelPlaneTests
     {
         LevelScene scene = Play(30);
         Collider next = Trigger("NextCall");
+        scene.Car.transform.position = Vector3.up;
         scene.Car.Enters(next);
         Host.Seconds(0.2f);
         Assert.Null(scene.Car.transform.parent);
+        Assert.Equal(Vector3.up, scene.Car.transform.position);
         scene.Enter(scene.Destination(30));
         Host.Seconds(3.1f);
         Assert.True(scene.CompletePanel.activeSelf);
