@@ -58,7 +58,6 @@ public class LevelCarTests
     {
         LevelScene scene = Play(40);
         GameObject car = scene.Car;
-        car.GetComponent<SplineController>().OnEndReached.AddListener(car.GetComponent<PlayerTrigger>().removeWaypoint);
         car.GetComponent<Rigidbody>().velocity = new Vector3(0f, 0f, 30f);
         Collider ramp = Trigger("animejump");
         animationHandler handler = ramp.gameObject.AddComponent<animationHandler>();
