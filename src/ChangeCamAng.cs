@@ -35,7 +35,7 @@ public class ChangeCamAng : MonoBehaviour
 			// real seconds.
 			Time.timeScale= 0.5f;
 			Invoke("DisableSidecam",4f);
-			GMscript.ResetCamAnglScript = FindObjectOfType<ChangeCamAng>();
+			GMscript.ResetCamAnglScript = this;
         }
 	}
 		public void DisableSidecam()

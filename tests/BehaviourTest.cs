@@ -1,0 +1,31 @@
+using UnityEngine;
+using Xunit;
+
+// Helpers shared by the Behaviour*Tests.
+public static class BehaviourTest
+{
+    public static T Add<T>() where T : Component
+    {
+        return new GameObject(typeof(T).Name).AddComponent<T>();
+    }
+
+    public static Collider Tagged(string tag)
+    {
+        return new GameObject(tag) { tag = tag }.AddComponent<BoxCollider>();
+    }
+
+    public static void Enter(Component trigger, string tag)
+    {
+        trigger.gameObject.SendMessage("OnTriggerEnter", Tagged(tag));
+    }
+
+    public static void Near(Vector3 expected, Vector3 actual)
+    {
+        Assert.True(Vector3.Distance(expected, actual) < 0.1f, expected + " != " + actual);
+    }
+
+    public static void Near(Quaternion expected, Quaternion actual)
+    {
+        Assert.True(Quaternion.Angle(expected, actual) < 1f);
+    }
+}
