@@ -19,10 +19,11 @@ public class BehaviourCarTests
         guard.carController = controller;
         guard.transform.localRotation = Quaternion.Euler(0f, 0f, 10f);
         Suspension spring = Host.Fill(LevelScene.Child(car, "Spring", new Vector3(1f, 0.8f, 2f)).AddComponent<Suspension>());
+        spring.wheel.transform.localPosition = Vector3.up;
         Host.Frame();
         SetAxis("Horizontal", -0.4f);
         SetAxis("Vertical", 0.8f);
-        spring.wheel.transform.localPosition = new Vector3(0f, -0.1f, 0.1f);
+        spring.wheel.transform.localPosition = new Vector3(0f, 0.9f, 0.1f);
         Host.Frames(3);
         Assert.Equal(new[] { -0.4f, 0.8f, 0.8f, 0f }, new[] { controller.Steering, controller.AccelInput, controller.BrakeInput, controller.HandBrakeInput });
         Near(Quaternion.Euler(0f, 0f, 10f) * Quaternion.Euler(0f, -10f, 0f), guard.transform.localRotation);
