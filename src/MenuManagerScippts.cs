@@ -235,10 +235,10 @@ public class MenuManagerScippts : MonoBehaviour
                     }
                 }
             }
-            else if (VehicleForward == false && this.currentVehicle > 0)
+            else if (VehicleForward == false)
             {
-                // Stops at vehicle 0 as the forward walk stops at the last; direction flips on
-                // reaching index 0.
+                // Decrements without a lower bound check; direction flips only after reaching
+                // index 0.
                 this.currentVehicle -= 1;
                 Destroy(SpawnObject);
                 SpawnObject = Instantiate(PlayerVehicles[this.currentVehicle], spawnpostion.position, spawnpostion.rotation);
