@@ -45,7 +45,7 @@ public class LevelAdTests
         Host.Reachability = NetworkReachability.NotReachable;
         gm.Rate_us_click();
         Assert.Empty(Host.OpenedUrls);
-        Host.Reachability = NetworkReachability.ReachableViaCarrierDataNetwork;
+        Host.Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
         gm.Rate_us_click();
         Assert.Equal(new[] { "https://play.google.com/store/apps/details?id=com.example.stuntcar" }, Host.OpenedUrls);
         Assert.Equal(5, PlayerPrefs.GetInt("RateusPanel"));

@@ -95,7 +95,6 @@ namespace UnityEngine
             PlayerPrefs.DeleteAll();
             AudioListener.volume = 1f;
             AudioListener.pause = false;
-            Physics.ignored.Clear();
             Platform = RuntimePlatform.Android;
             Reachability = NetworkReachability.ReachableViaLocalAreaNetwork;
             MemoryMB = MachineMemory();

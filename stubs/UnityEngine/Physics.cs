@@ -1,15 +1,12 @@
 // Stand-in for Unity's physics parts that the game's scripts use. Physics is not simulated: the
 // host moves objects and delivers contacts with SendMessage, as Unity's physics would. Forces
 // change a body's velocity by their ForceMode over one fixed step; position is not integrated.
-using System.Collections.Generic;
-
 namespace UnityEngine
 {
     public enum ForceMode
     {
         Force,
         Acceleration,
-        Impulse,
         VelocityChange
     }
 
@@ -34,7 +31,6 @@ namespace UnityEngine
             {
                 case ForceMode.Force: velocity += force / mass * Time.fixedDeltaTime; break;
                 case ForceMode.Acceleration: velocity += force * Time.fixedDeltaTime; break;
-                case ForceMode.Impulse: velocity += force / mass; break;
                 default: velocity += force; break;
             }
         }
@@ -92,18 +88,9 @@ namespace UnityEngine
 
     public static class Physics
     {
-        internal static readonly HashSet<(int, int)> ignored = new HashSet<(int, int)>();
-
-        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore = true)
+        /// <summary>Collisions are not simulated, so there is nothing to ignore.</summary>
+        public static void IgnoreLayerCollision(int layer1, int layer2, bool ignore)
         {
-            (int, int) pair = layer1 < layer2 ? (layer1, layer2) : (layer2, layer1);
-            if (ignore) ignored.Add(pair);
-            else ignored.Remove(pair);
-        }
-
-        public static bool GetIgnoreLayerCollision(int layer1, int layer2)
-        {
-            return ignored.Contains(layer1 < layer2 ? (layer1, layer2) : (layer2, layer1));
         }
     }
 }

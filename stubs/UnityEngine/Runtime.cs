@@ -16,16 +16,11 @@ namespace UnityEngine
     public enum NetworkReachability
     {
         NotReachable,
-        ReachableViaCarrierDataNetwork,
         ReachableViaLocalAreaNetwork
     }
 
     public enum AndroidActivityIndicatorStyle
     {
-        DontShow = -1,
-        Large = 0,
-        InversedLarge = 1,
-        Small = 2,
         InversedSmall = 3
     }
 
@@ -58,11 +53,6 @@ namespace UnityEngine
         public static void SetInt(string key, int value)
         {
             ints[key] = value;
-        }
-
-        public static bool HasKey(string key)
-        {
-            return ints.ContainsKey(key);
         }
 
         public static void DeleteAll()
