@@ -26,6 +26,7 @@ public static class BehaviourTest
 
     public static void Near(Quaternion expected, Quaternion actual)
     {
-        Assert.True(Quaternion.Angle(expected, actual) < 1f);
+        Near(expected * Vector3.forward, actual * Vector3.forward);
+        Near(expected * Vector3.up, actual * Vector3.up);
     }
 }
