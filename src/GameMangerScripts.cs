@@ -422,14 +422,14 @@ public class GameMangerScripts : MonoBehaviour {
     {
         if (DownForceBool)
         {
-            CurrentPlayerVehicle.transform.eulerAngles = new Vector3(UPxRotation * Time.deltaTime, transform.eulerAngles.y, transform.eulerAngles.z);
+            CurrentPlayerVehicle.transform.eulerAngles = new Vector3(UPxRotation * Time.deltaTime, CurrentPlayerVehicle.transform.eulerAngles.y, CurrentPlayerVehicle.transform.eulerAngles.z);
         }
     }
     public void UpForceBtn()
     {
         if (DownForceBool)
         {
-            CurrentPlayerVehicle.transform.eulerAngles = new Vector3(DownxRotation * Time.deltaTime, transform.eulerAngles.y, transform.eulerAngles.z);
+            CurrentPlayerVehicle.transform.eulerAngles = new Vector3(DownxRotation * Time.deltaTime, CurrentPlayerVehicle.transform.eulerAngles.y, CurrentPlayerVehicle.transform.eulerAngles.z);
         }
     }
    
@@ -463,6 +463,8 @@ public class GameMangerScripts : MonoBehaviour {
                         AudioListener.volume = 0;
                         Oncetime = 1;
                     }
+                    else if (!TimePenal.activeSelf)
+                        LevelFailedcall();
 
 
                 }
@@ -1020,6 +1022,8 @@ public class GameMangerScripts : MonoBehaviour {
                         AudioListener.volume = 0;
                         OnceHits = 1;
                         }
+                        else
+                            LevelFailedcall();
 
                         
                     }
@@ -1603,6 +1607,10 @@ public void Level22Clear()
         if (PlayerPrefs.GetInt("SelectedVehicle" + 1) == 1 && PlayerPrefs.GetInt("SelectedVehicle" + 2) == 1 && PlayerPrefs.GetInt("SelectedVehicle" + 3) == 1)
         {
             unlockallcarsbtn1.SetActive(false);
+        }
+        if (PlayerPrefs.GetInt("SelectedVehicle" + 4) == 1 && PlayerPrefs.GetInt("SelectedVehicle" + 5) == 1)
+        {
+            unlockallcarsbtn2.SetActive(false);
         }
         if (PlayerPrefs.GetInt("SelectedVehicle" + 6) == 1 && PlayerPrefs.GetInt("SelectedVehicle" + 12) == 1 && PlayerPrefs.GetInt("SelectedVehicle" + 13) == 1)
         {

@@ -296,7 +296,7 @@ public class INAPP : MonoBehaviour, IStoreListener
         else if (string.Equals(args.purchasedProduct.definition.id, INAPP.UnlockAllCarsid, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-            menuScript.UnloclAllCars();
+            _MainMenuScript.UnloclAllCars();
             CarsBuyBtn.SetActive(false);
             CarsBuyBtn_store.SetActive(false);
             if (mainmenu == 0)
@@ -330,7 +330,7 @@ public class INAPP : MonoBehaviour, IStoreListener
         else if (string.Equals(args.purchasedProduct.definition.id, unlockAllCars2, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-            menuScript.UnloclAllCarspack2();
+            _MainMenuScript.UnloclAllCarspack2();
             CarsBuyBtnpack2.SetActive(false);
             CarsBuyBtnpack2_store.SetActive(false);
             PlayerPrefs.SetInt("SelectedVehicle" + 4, 1);
@@ -348,7 +348,7 @@ public class INAPP : MonoBehaviour, IStoreListener
         else if (string.Equals(args.purchasedProduct.definition.id, unlockAllCars3, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-            menuScript.UnloclAllCarspack3();
+            _MainMenuScript.UnloclAllCarspack3();
             CarsBuyBtnpack3.SetActive(false);
             CarsBuyBtnpack3_store.SetActive(false);
             PlayerPrefs.SetInt("SelectedVehicle" + 6, 1);
@@ -367,7 +367,7 @@ public class INAPP : MonoBehaviour, IStoreListener
         else if (string.Equals(args.purchasedProduct.definition.id, INAPP.UnlockAllLevelsid, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-            menuScript.UnloclAllLevels();
+            _MainMenuScript.UnloclAllLevels();
             PlayerPrefs.SetInt("AllLevelsUnlocked", 1);
             UNlokALLevelsBtn_bskt.SetActive(false);
             UNlokALLevelsBtn_Ftbal.SetActive(false);
@@ -380,7 +380,7 @@ public class INAPP : MonoBehaviour, IStoreListener
         else if (string.Equals(args.purchasedProduct.definition.id, INAPP.UnlockAllModesid, StringComparison.Ordinal))
         {
             Debug.Log(string.Format("ProcessPurchase: PASS. Product: '{0}'", args.purchasedProduct.definition.id));
-            menuScript.UnlockAllModes();
+            _MainMenuScript.UnlockAllModes();
             PlayerPrefs.SetInt("AllModesUnlock", 1);
             UNlockAllMODEsbTn1.SetActive(false);
             UNlockAllMODEsbTn_Store.SetActive(false);

@@ -416,7 +416,7 @@ public class MenuManagerScippts : MonoBehaviour
     }
     public void CheckScore()
     {
-
+        TotalScore.text = PlayerPrefs.GetInt("TotalScore").ToString();
     }
     public void CheckUnlockLevels()
     {

@@ -9,7 +9,7 @@ public class LevelAdTests
     [InlineData(false, 2)]
     [InlineData(true, 1)]
     [InlineData(true, 2)]
-    public void ARewardGivesTimeOrHitsAndCancelFails(bool hits, int answer)
+    public void ARewardGivesTimeOrHitsOnceAndCancelFails(bool hits, int answer)
     {
         LevelScene scene = Play(26, s =>
         {
@@ -31,7 +31,12 @@ public class LevelAdTests
         Assert.False(panel.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.Equal(answer == 2, scene.FailedPanel.activeSelf);
-        if (answer == 1) Assert.Equal(hits ? 2f : 30f, hits ? gm.TotalGoalsLeft : gm.timer, 0);
+        if (answer == 2) return;
+        Assert.Equal(hits ? 2f : 30f, hits ? gm.TotalGoalsLeft : gm.timer, 0);
+        gm.TotalGoalsLeft = 1;
+        if (hits) scene.Car.Hits(Body("OtherBallTag"));
+        Host.Seconds(31);
+        Assert.True(scene.FailedPanel.activeSelf && !panel.activeSelf);
     }
 
     [Fact]
@@ -78,10 +83,10 @@ public class LevelAdTests
     {
         GameMangerScripts gm = Start(1, s =>
         {
-            for (int i = 1; i <= 3; i++) PlayerPrefs.SetInt("SelectedVehicle" + i, 1);
+            for (int i = 1; i <= 5; i++) PlayerPrefs.SetInt("SelectedVehicle" + i, 1);
             Host.Fill(new GameObject("INAPP").AddComponent<INAPP>());
         }).Manager;
-        Assert.True(!gm.unlockallcarsbtn1.activeSelf && gm.unlockallcarsbtn2.activeSelf && gm.unlockallcarsbtn3.activeSelf);
+        Assert.True(!gm.unlockallcarsbtn1.activeSelf && !gm.unlockallcarsbtn2.activeSelf && gm.unlockallcarsbtn3.activeSelf);
         Host.Logs.Clear();
         gm.BuyUnlockAllcarClick_Pack1();
         gm.BuyUnlockAllcarClick_Pack2();

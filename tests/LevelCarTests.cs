@@ -103,8 +103,11 @@ public class LevelCarTests
         gm.DownForceBtn();
         Assert.Equal(0f, car.eulerAngles.x);
         scene.Car.Enters(Trigger("XrotateTag"));
+        car.rotation = Quaternion.Euler(0f, 90f, 0f);
         gm.DownForceBtn();
         Assert.Equal(10f, car.eulerAngles.x, 3);
+        gm.UpForceBtn();
+        Assert.Equal(90f, car.eulerAngles.y, 3);
 
         RCC_CarControllerV3 rcc = scene.Car.GetComponent<RCC_CarControllerV3>();
         Assert.Equal(80f, rcc.maxspeed);

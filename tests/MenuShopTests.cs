@@ -77,6 +77,16 @@ public class MenuShopTests
     }
 
     [Fact]
+    public void APurchaseAfterAReturnToTheMenuReachesTheMenuOnScreen()
+    {
+        Host.Reset();
+        INAPP inapp = MenuScene.Open().Inapp;
+        MenuManagerScippts m = MenuScene.Reopen().Menu;
+        Buy(inapp, "UnlockAllLevelsid");
+        Assert.True(m.BasketLevelBtn[18].activeSelf && !m.AllLevelsBuyBtn.activeSelf);
+    }
+
+    [Fact]
     public void ProductsBoughtBeforeHaveTheirButtonsHiddenAtTheStart()
     {
         Host.Reset();

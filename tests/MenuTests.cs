@@ -120,6 +120,7 @@ public class MenuTests
         Assert.Equal("Car Purchased..!!", m.VehiclePurchasingInfoText.text);
         Assert.Equal(1, PlayerPrefs.GetInt("SelectedVehicle3"));
         Assert.Equal(0, PlayerPrefs.GetInt("TotalScore"));
+        Assert.Equal("0", m.TotalScore.text);
         Assert.True(m.ColorShow.activeSelf && !m.BuyCarBtn.activeSelf);
         Host.Seconds(1.4f);
         Assert.True(m.InsufficeintScorePanel.activeSelf);
