@@ -6,7 +6,8 @@ using UnityEngine;
 /// from the command line into PlayerPrefs as the menu does, builds the scene blank, runs the
 /// countdown, passes on the car's entry into the level's "Destination", runs frames until the level
 /// is complete and prints what the screen shows at each step and the saved progress.
-/// Usage: dotnet run --project example -- LEVEL CAR (default level 1, car 0).
+/// Usage: dotnet run --project example -- LEVEL CAR (level 1 to 48, default 1; car 0 to 2,
+/// default 0).
 /// </summary>
 public static class Program
 {
@@ -15,8 +16,14 @@ public static class Program
 
     public static int Main(string[] args)
     {
-        int level = args.Length > 0 ? int.Parse(args[0]) : 1;
-        int car = args.Length > 1 ? int.Parse(args[1]) : 0;
+        int level = 1;
+        int car = 0;
+        if ((args.Length > 0 && !int.TryParse(args[0], out level)) || (args.Length > 1 && !int.TryParse(args[1], out car))
+            || level < 1 || level > 48 || car < 0 || car > 2)
+        {
+            Console.WriteLine("Usage: dotnet run --project example -- LEVEL CAR (LEVEL 1 to 48, default 1; CAR 0 to 2, default 0)");
+            return 2;
+        }
 
         Host.Reset();
         PlayerPrefs.SetInt("Level", level);

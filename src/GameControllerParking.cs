@@ -110,6 +110,8 @@ public class GameControllerParking : MonoBehaviour {
 		
 		void Start()
 		{
+			ParkingController.VehicleDropBool = false;
+			ParkingControllerAngled.VehicleDropBool = false;
 			Invoke("InvokingMethodEnableAnimatorOfShowDirectionArrow",1.0f);
 			
 				if(gobjPanelRewardVideo!=null)

@@ -1,9 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Records its object's pose each frame while the level saves positions, keeping the latest
-/// TotalPoses; the last index is the latest pose and lower indexes are older. Draging puts the
-/// object back at the pose the rewind slider picked.
+/// Records its object's pose each physics step (so not while paused) while the level saves
+/// positions, keeping the latest TotalPoses; the last index is the latest pose and lower indexes
+/// are older. Draging puts the object back at the pose the rewind slider picked.
 /// </summary>
 public class RewindObjectsTimeKeeper : MonoBehaviour
 {
@@ -24,7 +24,7 @@ public class RewindObjectsTimeKeeper : MonoBehaviour
         GameController = FindObjectOfType<GameControllerParking>();
     }
 
-    void Update()
+    void FixedUpdate()
     {
         if (!GameController.SaveLastPos)
         {

@@ -6,7 +6,7 @@ using UnityEngine.UI;
 /// ParkingControllerAngled and its angled cube at 30 degrees) and a RewindObjectsTimeKeeper, the
 /// camera with its own, the timer text, the "Parking1" and "Parking2" triggers, a wall, and the
 /// manager with GameControllerParking and MyGameManager (blank placeholders for the rest, panels
-/// hidden). The game's statics start fresh, as in a new run.
+/// hidden). The rewind's static starts fresh, as in a new run.
 /// </summary>
 public class ParkingScene
 {
@@ -16,8 +16,6 @@ public class ParkingScene
 
     public static ParkingScene Build(bool angled = false)
     {
-        ParkingController.VehicleDropBool = false;
-        ParkingControllerAngled.VehicleDropBool = false;
         RewindObjectsTimeKeeper.IndexIcrementBool = false;
         ParkingScene scene = new ParkingScene();
         GameObject canvas = new GameObject("RCCCanvas");

@@ -102,7 +102,7 @@ public class ParkingTests
     [Theory]
     [InlineData(false)]
     [InlineData(true)]
-    public void CrashFreezesTheCarAndTheSliderRewindsCarAndCamera(bool angled)
+    public void CrashFreezesTheCarAndTheSliderRewindsCarAndCameraOverDrivingTime(bool angled)
     {
         Host.Reset();
         ParkingScene scene = ParkingScene.Build(angled);
@@ -112,6 +112,9 @@ public class ParkingTests
         Host.Seconds(9f);
         scene.Car.transform.position = new Vector3(0f, 0f, 4f);
         Host.Seconds(4f);
+        gc.ButtonPause();
+        Host.Seconds(9f);
+        gc.ButtonResume();
         scene.Car.transform.position = new Vector3(0f, 0f, 8f);
         scene.Car.transform.eulerAngles = new Vector3(0f, 90f, 0f);
         scene.Cam.transform.position = new Vector3(0f, 2f, 3f);
@@ -171,6 +174,24 @@ public class ParkingTests
         {
             CrashAndRewind(scene, offered);
         }
+    }
+
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public void ACrashLeftOnOneKindOfLevelIsGoneWhenTheOtherKindStarts(bool angled)
+    {
+        Host.Reset();
+        ParkingScene scene = ParkingScene.Build(angled);
+        Host.Frame();
+        scene.Crash(scene.Wall);
+        Host.Seconds(1f);
+        scene.Controller.ButtonMainMenu();
+        Host.Frame();
+        scene = ParkingScene.Build(!angled);
+        Host.Seconds(1f);
+        Assert.False(scene.Controller.RewindSliderBtn.activeSelf);
+        Assert.Equal(1f, Time.timeScale);
     }
 
     [Fact]

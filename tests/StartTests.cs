@@ -27,4 +27,12 @@ public class StartTests
         Assert.Equal(new[] { "3", "2", "1", "GO", "START NOW" }, shown);
         Assert.True(scene.Car.GetComponent<RCC_CarControllerV3>().canControl);
     }
+
+    [Fact]
+    public void TheStartRefusesALevelOrCarOutsideItsRangeOrAWordWithExitCode2()
+    {
+        Assert.Equal(2, Program.Main(new[] { "49", "0" }));
+        Assert.Equal(2, Program.Main(new[] { "1", "3" }));
+        Assert.Equal(2, Program.Main(new[] { "one" }));
+    }
 }
