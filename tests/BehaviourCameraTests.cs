@@ -79,7 +79,7 @@ public class BehaviourCameraTests
     {
         Host.Reset();
         CamRotate orbit = Add<CamRotate>();
-        orbit.target = Tagged("Player").transform;
+        orbit.target = LevelHelpers.Trigger("Player", "Player").transform;
         orbit.target.position = new Vector3(3f, 0f, 4f);
         orbit.transform.position = new Vector3(0f, 2f, 0f);
         lookatcamera look = Add<lookatcamera>();

@@ -9,14 +9,9 @@ public static class BehaviourTest
         return new GameObject(typeof(T).Name).AddComponent<T>();
     }
 
-    public static Collider Tagged(string tag)
-    {
-        return new GameObject(tag) { tag = tag }.AddComponent<BoxCollider>();
-    }
-
     public static void Enter(Component trigger, string tag)
     {
-        trigger.gameObject.SendMessage("OnTriggerEnter", Tagged(tag));
+        trigger.gameObject.SendMessage("OnTriggerEnter", LevelHelpers.Trigger(tag, tag));
     }
 
     public static void Near(Vector3 expected, Vector3 actual)

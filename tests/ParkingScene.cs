@@ -70,10 +70,7 @@ public class ParkingScene
 
     public static GameObject Tagged(string tag)
     {
-        GameObject go = new GameObject(tag);
-        go.tag = tag;
-        go.AddComponent<BoxCollider>();
-        return go;
+        return LevelHelpers.Trigger(tag, tag).gameObject;
     }
 
     /// <summary>Passes on the car's entry into the trigger, as the physics would.</summary>
