@@ -296,7 +296,7 @@ public class GameMangerScripts : MonoBehaviour {
 
     public void CheckLockValues()
     {
-        if (CurrrentLevel < 18)
+        if (CurrrentLevel <= 18)
         {
             UnlockNextLevel = CurrrentLevel + 1;
         }
@@ -595,7 +595,7 @@ public class GameMangerScripts : MonoBehaviour {
 
         StartCoroutine(RaceInfoText());
 
-        CurrentPlayerVehicle.transform.eulerAngles = new Vector3(0, CurrentPlayerVehicle.transform.rotation.y,0);
+        CurrentPlayerVehicle.transform.eulerAngles = new Vector3(0, CurrentPlayerVehicle.transform.eulerAngles.y,0);
         CurrentPlayerVehicle.GetComponent<Rigidbody>().isKinematic=true;
 
 

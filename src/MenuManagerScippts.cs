@@ -218,6 +218,10 @@ public class MenuManagerScippts : MonoBehaviour
     {
         if (CarchangeAuto == true)
         {
+            if (this.currentVehicle < 1)
+            {
+                VehicleForward = true;
+            }
             if (VehicleForward == true)
             {
                 // Stops at the last vehicle; reaching it flips direction so the auto cycle runs
@@ -237,8 +241,7 @@ public class MenuManagerScippts : MonoBehaviour
             }
             else if (VehicleForward == false)
             {
-                // Decrements without a lower bound check; direction flips only after reaching
-                // index 0.
+                // Never runs at index 0: the check above turns the direction forward there first.
                 this.currentVehicle -= 1;
                 Destroy(SpawnObject);
                 SpawnObject = Instantiate(PlayerVehicles[this.currentVehicle], spawnpostion.position, spawnpostion.rotation);

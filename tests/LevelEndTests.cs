@@ -25,6 +25,7 @@ public class LevelEndTests
 
     [Theory]
     [InlineData(5, "BasketLevels", 9, 9, true)]
+    [InlineData(18, "BasketLevels", 0, 19, true)]
     [InlineData(20, "FootBallLevels", 0, 2, true)]
     [InlineData(30, "PlaneLevels", 0, 3, true)]
     [InlineData(38, "PlaneLevels", 0, 0, false)]

@@ -85,7 +85,6 @@ public class MenuTests
         Host.Reset();
         MenuManagerScippts m = MenuScene.Open(3).Menu;
         m.CarchangeAuto = true;
-        m.VehicleForward = true;
         m.CarAutoChange();
         Host.Seconds(2.9f);
         m.CarAutoChange();
