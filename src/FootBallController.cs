@@ -8,7 +8,7 @@ public class FootBallController : MonoBehaviour
     GameMangerScripts GamePlayScript;
     public bool BallCollid;
     public bool BallCollidedNow;
-    public List<GameObject> Footballs3;
+    public static List<GameObject> Footballs3 = new List<GameObject>();
     // Start is called before the first frame update
     void Start()
     {

@@ -238,10 +238,9 @@ public class GameControllerParking : MonoBehaviour {
 				//update the label value
 			
 			TimeShow.text = string.Format("{0:00}:{1:00}:{2:00}", minutes, seconds, fraction);
-		}
 		
-		// This runs every frame after time runs out, and the panel is shown again until
-		// BoolLevelFailed is set.
+		// This runs on the frame time runs out; the clamp then stops the countdown, so a level
+		// set to 0 never shows the panel.
 		if(timer <= 0 && !BoolLevelFailed)
 		{
 			if(gobjPanelRewardVideo!=null)
@@ -249,6 +248,7 @@ public class GameControllerParking : MonoBehaviour {
 				gobjPanelRewardVideo.SetActive(true);
 			}
 			timer = 0;
+		}
 		}
 
 	if (boolCompletingOnlyOnce)

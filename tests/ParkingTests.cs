@@ -25,6 +25,11 @@ public class ParkingTests
         Assert.False(gc.gobjPanelRewardVideo.activeSelf);
         Host.Seconds(2f);
         Assert.True(gc.gobjPanelRewardVideo.activeSelf);
+        Host.Reset();
+        gc = ParkingScene.Build().Controller;
+        gc.timer = 0f;
+        Host.Seconds(1f);
+        Assert.False(gc.gobjPanelRewardVideo.activeSelf);
     }
 
     [Fact]
