@@ -9,7 +9,6 @@ public class OFF_LoadingPanel : MonoBehaviour {
 	// Use this for initialization
 	void Start ()
     {
-        Invoke("OffloadingPanel", 2f);
     }
 
     // Update is called once per frame
@@ -35,6 +34,7 @@ public class OFF_LoadingPanel : MonoBehaviour {
     void OnEnable()
     {
         SlidervalueStart = true;
+        Invoke("OffloadingPanel", 2f);
     }
 
     void OffloadingPanel()

@@ -273,6 +273,9 @@ public class MenuTests
         Host.Seconds(0.2f);
         Assert.False(panel.gameObject.activeSelf);
         Assert.Equal(0f, panel.handler.value);
+        panel.gameObject.SetActive(true);
+        Host.Seconds(2.1f);
+        Assert.False(panel.gameObject.activeSelf);
     }
 
     [Fact]
