@@ -423,8 +423,8 @@ public class MenuManagerScippts : MonoBehaviour
     }
     public void CheckUnlockLevels()
     {
-        // A mode lock opens only once more than five levels of the source mode are reached, while
-        // ModeLockInfo warns only below five, so exactly five shows neither.
+        // A mode lock opens only once more than five levels of the source mode are reached;
+        // ModeLockInfo warns up to five.
         if(PlayerPrefs.GetInt("SimpleStuntsLevel")>5)
         {
             Mode1Lock.SetActive(false);
@@ -750,12 +750,12 @@ public class MenuManagerScippts : MonoBehaviour
     public void ModeLockInfo()
     {
         // Reports the first unmet requirement only; simple stunts is checked before basketball.
-        if(PlayerPrefs.GetInt("SimpleStuntsLevel")<5)
+        if(PlayerPrefs.GetInt("SimpleStuntsLevel")<=5)
         {
             modelockinfo_Gobj.SetActive(true);
             modeinfotext.text = "1st Complete Five Levels Of SimpleStunts Mode";
         }
-        else if(PlayerPrefs.GetInt("BasketLevels") < 5)
+        else if(PlayerPrefs.GetInt("BasketLevels") <= 5)
         {
             modelockinfo_Gobj.SetActive(true);
             modeinfotext.text = "1st Complete Five Levels Of BasketBall/FOOTBALL Mode";

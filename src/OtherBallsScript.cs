@@ -54,7 +54,7 @@ public class OtherBallsScript : MonoBehaviour
         }
         if (Counter == 4)
         {
-            this.gameObject.GetComponent<Rigidbody>().AddForce(-XSpeed, 0, ZSpeed);
+            this.gameObject.GetComponent<Rigidbody>().AddForce(-XSpeed, 0, 0);
         }
         if (Counter == 5)
         {
@@ -62,7 +62,7 @@ public class OtherBallsScript : MonoBehaviour
         }
         if (Counter == 6)
         {
-            this.gameObject.GetComponent<Rigidbody>().AddForce(XSpeed, 0, 5f);
+            this.gameObject.GetComponent<Rigidbody>().AddForce(XSpeed, 0, ZSpeed);
         }
         if (Counter == 7)
         {
@@ -70,7 +70,7 @@ public class OtherBallsScript : MonoBehaviour
         }
         if (Counter == 8)
         {
-            this.gameObject.GetComponent<Rigidbody>().AddForce(XSpeed, 0, -ZSpeed);
+            this.gameObject.GetComponent<Rigidbody>().AddForce(0, 0, -ZSpeed);
         }
     }
 

@@ -59,8 +59,8 @@ public class ParkingControllerAngled : MonoBehaviour {
 				// triggers together.
 				if (boolParking1 == true && boolParking2 == true) {
 
-					if (gameObject.transform.eulerAngles.y > val1) {
-							if (gameObject.transform.eulerAngles.y < val2) {
+					if (Mathf.DeltaAngle(val1, gameObject.transform.eulerAngles.y) > 0f) {
+							if (Mathf.DeltaAngle(val2, gameObject.transform.eulerAngles.y) < 0f) {
 
 									if (boolFreezingPlayerVehicleOnlyOnce) {
 
