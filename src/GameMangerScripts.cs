@@ -308,7 +308,7 @@ public class GameMangerScripts : MonoBehaviour {
         {
             UnlockNextLevel = CurrrentLevel - 28 + 1;
         }
-        else if (CurrrentLevel > 38)
+        else if (CurrrentLevel > 38 && CurrrentLevel < 48)
         {
             UnlockNextLevel = CurrrentLevel - 38 + 1;
         }

@@ -30,7 +30,7 @@ public class LevelEndTests
     [InlineData(30, "PlaneLevels", 0, 3, true)]
     [InlineData(38, "PlaneLevels", 0, 0, false)]
     [InlineData(47, "SimpleStuntsLevel", 0, 10, true)]
-    [InlineData(48, "SimpleStuntsLevel", 11, 11, false)]
+    [InlineData(48, "SimpleStuntsLevel", 0, 0, false)]
     public void CompletingOnceUnlocksTheNextInItsMode(int level, string key, int before, int after, bool next)
     {
         LevelScene scene = Start(level, s => PlayerPrefs.SetInt(key, before));
