@@ -17,8 +17,8 @@ public class ParkingControllerAngled : MonoBehaviour {
 
 		private bool boolFreezingPlayerVehicleOnlyOnce;
 
-		private float val1;
-		private float val2;
+		private float floatMinParkingAngle;
+		private float floatMaxParkingAngle;
 
 		public GameObject gobjCubeAngledForParking;
 
@@ -36,11 +36,11 @@ public class ParkingControllerAngled : MonoBehaviour {
 
 						// Yaw window around the bay: a cube at 30 degrees gives 25 to 35, bounds
 						// exclusive.
-						val1 = gobjCubeAngledForParking.transform.eulerAngles.y;
-						val1 = val1 - 5f;
+						floatMinParkingAngle = gobjCubeAngledForParking.transform.eulerAngles.y;
+						floatMinParkingAngle = floatMinParkingAngle - 5f;
 
-						val2 = gobjCubeAngledForParking.transform.eulerAngles.y;
-						val2 = val2 + 5f;
+						floatMaxParkingAngle = gobjCubeAngledForParking.transform.eulerAngles.y;
+						floatMaxParkingAngle = floatMaxParkingAngle + 5f;
 				}
 
 				boolParking1 = false;
@@ -59,8 +59,8 @@ public class ParkingControllerAngled : MonoBehaviour {
 				// triggers together.
 				if (boolParking1 == true && boolParking2 == true) {
 
-					if (Mathf.DeltaAngle(val1, gameObject.transform.eulerAngles.y) > 0f) {
-							if (Mathf.DeltaAngle(val2, gameObject.transform.eulerAngles.y) < 0f) {
+					if (Mathf.DeltaAngle(floatMinParkingAngle, gameObject.transform.eulerAngles.y) > 0f) {
+							if (Mathf.DeltaAngle(floatMaxParkingAngle, gameObject.transform.eulerAngles.y) < 0f) {
 
 									if (boolFreezingPlayerVehicleOnlyOnce) {
 
