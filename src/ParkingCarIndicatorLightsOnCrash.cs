@@ -22,7 +22,7 @@ public class ParkingCarIndicatorLightsOnCrash : MonoBehaviour {
 				// The alarm can play at most once every 6 seconds for each parked car.
 				if(other.gameObject.CompareTag("Player") && playSoundOnlyOnce)
 				{
-					Invoke("MethodChangingBoolToFalse",6.0f);
+					Invoke("MethodChangingBoolToTrue",6.0f);
 					
 					if(gameObject.GetComponent<AudioSource>()!=null && audioClipAlarmSound!=null)
 					{
@@ -34,7 +34,7 @@ public class ParkingCarIndicatorLightsOnCrash : MonoBehaviour {
 				}
 			}
 			
-		void MethodChangingBoolToFalse()
+		void MethodChangingBoolToTrue()
 		{
 		playSoundOnlyOnce = true;
 		}	
