@@ -145,7 +145,7 @@ public class GameMangerScripts : MonoBehaviour {
     public Text ScoreText;
     public float CurrentScore;
     public bool StartScore;
-    private int srvcsramchecker;
+    private int playServiceChecker;
 
 
 
@@ -200,7 +200,7 @@ public class GameMangerScripts : MonoBehaviour {
 
         Time.timeScale = 1;
 		
-		srvcsramchecker = PlayerPrefs.GetInt("PlaysrvicChecker");
+		playServiceChecker = PlayerPrefs.GetInt("PlaysrvicChecker");
 
         PlayerPrefs.SetInt("blinker", Application.loadedLevel - 1);
 
@@ -454,7 +454,7 @@ public class GameMangerScripts : MonoBehaviour {
             if (timer <= 0)
             {
 
-                if (srvcsramchecker == 1)
+                if (playServiceChecker == 1)
                 {
                     if (Oncetime == 0)
                     {
@@ -480,7 +480,7 @@ public class GameMangerScripts : MonoBehaviour {
 
 	public void Pausebutton()
 	{
-		if (srvcsramchecker == 1) {
+		if (playServiceChecker == 1) {
 			BannerAdsShow ();
 			PlayerPrefs.SetInt ("PauseAdCallDB", 1);
 			Debug.Log ("pause ad calling");
@@ -660,7 +660,7 @@ public class GameMangerScripts : MonoBehaviour {
             else if (PlayerPrefs.GetInt("RateusPanel") > 0)
             {
 
-                if (srvcsramchecker == 1)
+                if (playServiceChecker == 1)
                 {
                     BannerAdsShow();
                     PlayerPrefs.SetInt("LvlCompleteAdCallDB", 1);
@@ -709,7 +709,7 @@ public class GameMangerScripts : MonoBehaviour {
         {
             Oncetime = 0;
             OnceHits = 0;
-                          if (srvcsramchecker == 1)
+                          if (playServiceChecker == 1)
                           {
                               BannerAdsShow();
 
@@ -1013,7 +1013,7 @@ public class GameMangerScripts : MonoBehaviour {
                 AllBallsDestroye = true;
 
                 
-                    if (srvcsramchecker == 1)
+                    if (playServiceChecker == 1)
                     {
                         if (OnceHits == 0)
                         {
